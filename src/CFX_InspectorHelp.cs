@@ -1,0 +1,14 @@
+using UnityEngine;
+
+public class CFX_InspectorHelp : MonoBehaviour {
+	public bool Locked;
+	public string Title;
+	public string HelpText;
+	public int MsgType;
+
+	/// <summary>
+	/// This context menu entry clears Locked so the help fields can be edited again.
+	/// </summary>
+	[ContextMenu("Unlock editing")]
+	void Unlock() { Locked = false; }
+}
