@@ -43,6 +43,7 @@ public class LoadAd : MonoBehaviour {
 	{
 		
 		this.RequestBanner();
+		this.RequestInterstitial();
 	}
 	
 	// Update is called once per frame

@@ -120,7 +120,7 @@ public class Player : MonoBehaviour
 		localTime += Time.deltaTime;
 		// The finger hint is shown from 6 s to 9 s into a run, but only while the saved counter is
 		// below 2.
-		if(PlayerPrefs.GetInt("finger",0)<2 && localTime >6)
+		if(PlayerPrefs.GetInt("finger",0)<2 && localTime >6 && (localTime <= 9 || finger.gameObject.activeSelf))
 		{
 			int tmp = PlayerPrefs.GetInt("finger",0);
 			finger.gameObject.SetActive(true);
