@@ -93,6 +93,11 @@ namespace UnityEngine
 			}
 		}
 
+		internal static IEnumerable<Collider> Colliders()
+		{
+			return objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>());
+		}
+
 		static bool Live(GameObject g) { return g.activeInHierarchy && objects.Contains(g); }
 
 		/// <summary>Awake (once) and OnEnable for each active script of the object and its children.</summary>
@@ -151,7 +156,7 @@ namespace UnityEngine
 		/// <summary>OnTriggerEnter to both objects where two boxes, one a trigger, start to overlap.</summary>
 		static void Triggers()
 		{
-			Collider[] all = objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).ToArray();
+			Collider[] all = Colliders().ToArray();
 			Vector3[] at = all.Select(c => c.transform.position).ToArray();
 			HashSet<(Collider, Collider)> now = new HashSet<(Collider, Collider)>();
 			for (int i = 0; i < all.Length; i++)
@@ -204,7 +209,7 @@ namespace UnityEngine
 		public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = new RaycastHit();
-			foreach (Collider c in Application.objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()))
+			foreach (Collider c in Application.Colliders())
 			{
 				float near = 0, far = maxDistance;
 				Vector3 centre = c.transform.position;
