@@ -38,7 +38,7 @@ namespace UnityEngine
 		/// <summary>Host side: takes the object and its children out of the level, as a template to clone.</summary>
 		public static GameObject Prefab(GameObject template)
 		{
-			foreach (Transform t in template.GetComponentsInChildren<Transform>()) objects.Remove(t.gameObject);
+			TakeOut(template);
 			return template;
 		}
 
@@ -74,14 +74,14 @@ namespace UnityEngine
 			foreach (Component c in live) if (Live(c.gameObject)) Call(c, "FixedUpdate");
 			Triggers();
 			foreach (Component c in live) if (Live(c.gameObject)) Call(c, "Update");
-			routines.RemoveAll(r => !Live(r.owner.gameObject));
+			StopDeadRoutines();
 			foreach (Routine r in routines.ToArray())
-				if (routines.Contains(r) && r.frame < Time.frameCount && Time.time >= r.until - 0.001f) Advance(r);
-			foreach (var d in destroys.Where(d => Time.time >= d.at - 0.001f).ToArray())
+				if (routines.Contains(r) && r.frame < Time.frameCount && Due(r.until)) Advance(r);
+			foreach (var d in destroys.Where(d => Due(d.at)).ToArray())
 			{
 				destroys.Remove(d);
 				d.obj.transform.parent?.children.Remove(d.obj.transform);
-				foreach (Transform t in d.obj.GetComponentsInChildren<Transform>()) objects.Remove(t.gameObject);
+				TakeOut(d.obj);
 			}
 			Input.pressed = KeyCode.None;
 			Input.buttonDown = Input.buttonUp = false;
@@ -99,6 +99,17 @@ namespace UnityEngine
 		}
 
 		static bool Live(GameObject g) { return g.activeInHierarchy && objects.Contains(g); }
+
+		// Game time is a float of frames, so a wait ends on the frame that reaches it within a rounding.
+		static bool Due(float at) { return Time.time >= at - 0.001f; }
+
+		static void TakeOut(GameObject g)
+		{
+			foreach (Transform t in g.GetComponentsInChildren<Transform>()) objects.Remove(t.gameObject);
+		}
+
+		/// <summary>Coroutines stop when their object is destroyed or deactivated.</summary>
+		internal static void StopDeadRoutines() { routines.RemoveAll(r => !Live(r.owner.gameObject)); }
 
 		/// <summary>Awake (once) and OnEnable for each active script of the object and its children.</summary>
 		internal static void Wake(GameObject g)

@@ -64,7 +64,7 @@ namespace UnityEngine
 			if (activeSelf == value) return;
 			activeSelf = value;
 			if (value) Application.Wake(this);
-			else Application.routines.RemoveAll(r => !r.owner.gameObject.activeInHierarchy);
+			else Application.StopDeadRoutines();
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
