@@ -4,6 +4,7 @@ using GoogleMobileAds.Api;
 public class LoadAd : MonoBehaviour {
 	int closenum=0;
 	private InterstitialAd interstitial;
+	private BannerView bannerView;
 	private void RequestBanner()
 	{
 #if UNITY_EDITOR
@@ -16,7 +17,7 @@ public class LoadAd : MonoBehaviour {
 		string adUnitId = "unexpected_platform";
 		#endif
 
-		BannerView bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
+		bannerView = new BannerView(adUnitId, AdSize.SmartBanner, AdPosition.Bottom);
 		
 
 		AdRequest request = new AdRequest.Builder().AddTestDevice(AdRequest.TestDeviceSimulator).AddTestDevice("YOUR_TEST_DEVICE_ID")
@@ -66,5 +67,11 @@ public class LoadAd : MonoBehaviour {
 				
 			}
 		}
+	}
+
+	void OnDestroy()
+	{
+		bannerView.Destroy();
+		interstitial.Destroy();
 	}
 }

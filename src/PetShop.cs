@@ -57,7 +57,7 @@ public class PetShop : MonoBehaviour {
 			PlayerPrefs.SetString("pet",ob.name);
 			Application.LoadLevel("MainMenu");
 		}
-		else if (curCoin>price){
+		else if (curCoin>=price){
 			// Marks the pet as owned, takes its price and selects it; for example, 2500 coins
 			// minus 2000 for RealPet2 leaves 500.
 			PlayerPrefs.SetInt(ob.name,1);

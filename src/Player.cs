@@ -150,7 +150,7 @@ public class Player : MonoBehaviour
 			first_time = Time.time;
 		}
 
-		if(Input.GetKey(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			
 			if (interstitial.IsLoaded()) 
@@ -278,5 +278,10 @@ public class Player : MonoBehaviour
 			.Build();
 		
 		interstitial.LoadAd(request);
+	}
+
+	void OnDestroy()
+	{
+		interstitial.Destroy();
 	}
 }

@@ -15,12 +15,12 @@ public class ShopAndEffectTests : GameTest
 	}
 
 	[Fact]
-	public void CoinsEqualToThePriceAreNotEnough()
+	public void CoinsBelowThePriceAreNotEnough()
 	{
-		PlayerPrefs.SetInt("coin", 1000);
+		PlayerPrefs.SetInt("coin", 999);
 		Do("load Pet", "down 100 240");
 		Assert.Equal("Not Enough Coins", Text("Warning"));
-		Assert.Equal(1000, PlayerPrefs.GetInt("coin", 0));
+		Assert.Equal(999, PlayerPrefs.GetInt("coin", 0));
 		Assert.Equal("Pet", Level);
 	}
 

@@ -50,7 +50,7 @@ namespace UnityEngine
 				Console.Error.WriteLine("Level '" + name + "' couldn't be loaded");
 				return;
 			}
-			objects.Clear();
+			foreach (GameObject g in objects.ToArray()) TakeOut(g);
 			destroys.Clear();
 			routines.Clear();
 			touching.Clear();
@@ -105,7 +105,9 @@ namespace UnityEngine
 
 		static void TakeOut(GameObject g)
 		{
-			foreach (Transform t in g.GetComponentsInChildren<Transform>()) objects.Remove(t.gameObject);
+			foreach (Transform t in g.GetComponentsInChildren<Transform>())
+				if (objects.Remove(t.gameObject))
+					foreach (Component c in t.gameObject.components.Where(c => c.started)) Call(c, "OnDestroy");
 		}
 
 		/// <summary>Coroutines stop when their object is destroyed or deactivated.</summary>

@@ -132,7 +132,6 @@ namespace UnityEngine
 		public static Vector3 mousePosition;
 
 		public static bool GetKeyDown(KeyCode key) { return key == pressed; }
-		public static bool GetKey(KeyCode key) { return key == pressed; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && buttonDown; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && buttonUp; }
 	}

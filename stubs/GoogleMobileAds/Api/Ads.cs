@@ -58,6 +58,11 @@ namespace GoogleMobileAds.Api
         {
             client.LoadAd(request);
         }
+
+        public void Destroy()
+        {
+            client.DestroyBannerView();
+        }
     }
 
     public class InterstitialAd
@@ -82,6 +87,11 @@ namespace GoogleMobileAds.Api
         public void Show()
         {
             client.ShowInterstitial();
+        }
+
+        public void Destroy()
+        {
+            client.DestroyInterstitial();
         }
     }
 }
