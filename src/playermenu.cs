@@ -47,7 +47,7 @@ public class playermenu : MonoBehaviour {
 		// "none" is the default when no pet key has been saved, so nothing is spawned then.
 		if (PlayerPrefs.GetString("pet","none")!="none")
 		{
-			GameObject Terrain= Instantiate(pets,petHolder.position, petHolder.rotation) as GameObject;
+			Instantiate(pets,petHolder.position, petHolder.rotation);
 		}
 	}
 	
