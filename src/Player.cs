@@ -122,12 +122,11 @@ public class Player : MonoBehaviour
 		// below 2.
 		if(PlayerPrefs.GetInt("finger",0)<2 && localTime >6 && (localTime <= 9 || finger.gameObject.activeSelf))
 		{
-			int tmp = PlayerPrefs.GetInt("finger",0);
 			finger.gameObject.SetActive(true);
 			if(localTime >9)
 			{
 				finger.gameObject.SetActive(false);
-				PlayerPrefs.SetInt("finger",tmp+1);
+				PlayerPrefs.SetInt("finger",PlayerPrefs.GetInt("finger",0)+1);
 			}
 		}
 		
