@@ -41,7 +41,7 @@ public class PetShop : MonoBehaviour {
 			if (hit.transform.gameObject.tag =="Pet"){
 
 				// This calls hit() by name on every component of this object.
-				base.gameObject.SendMessage("hit",hit.transform.gameObject,SendMessageOptions.DontRequireReceiver);
+				gameObject.SendMessage("hit",hit.transform.gameObject,SendMessageOptions.DontRequireReceiver);
 			}
 		}
 		
@@ -61,8 +61,7 @@ public class PetShop : MonoBehaviour {
 			// Marks the pet as owned, takes its price and selects it; for example, 2500 coins
 			// minus 2000 for RealPet2 leaves 500.
 			PlayerPrefs.SetInt(ob.name,1);
-			int tmpCoin = curCoin-price;
-			PlayerPrefs.SetInt("coin",tmpCoin);
+			PlayerPrefs.SetInt("coin",curCoin-price);
 			PlayerPrefs.SetString("pet",ob.name);
 			Application.LoadLevel("MainMenu");}
 		else {
