@@ -80,8 +80,7 @@ public class road_controll : MonoBehaviour {
                 GameObject track1Coin = Instantiate(coin, new Vector3(obstacleLine, 1.4f, 85f + i), new Quaternion()) as GameObject;                           
                 track1Coin.transform.parent = added.transform;
             }
-            // Five coins at z 56.5 to 62.5 in the coin lane, just past the second obstacle's 75?
-            // No: these lead up from 55, while the second obstacle sits at 75 in the same lane.
+            // Five coins at z 56.5 to 62.5 in the coin lane, leading up to the second obstacle at 75.
             for (float i = 1.5f; i <= 7.5f; i += 1.5f)
             {
                 GameObject track2Coin = Instantiate(coin, new Vector3(coinLine, 1.4f, 55f + i), new Quaternion()) as GameObject;                
